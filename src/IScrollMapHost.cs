@@ -48,6 +48,12 @@ namespace SyvoRix.VS10X.ScrollMap
 	#endregion
 
 	#region The Registration of the SID_ScrollMapService Controller name
+	/// <summary>Service id of the Scroll Map Service: get the service as GetService(typeof(SID_ScrollMapService)) as IScrollMapService</summary>
+	[Guid("1C1B8352-24EA-43F9-B746-315B10285F2A")]
+	public interface SID_ScrollMapService
+	{
+	}
+
 	/// <summary>Scroll Map Service</summary>
 	[Guid("49C78F8D-2FB8-40F6-B85F-135BEBCF72FA")]
 	public interface IScrollMapService

@@ -427,11 +427,12 @@ namespace SyvoRix.VS10X.ScrollMap
             #region IDisposable Members
 
             /// <summary>
-            /// Only the UI reference is dropped. Events stay hooked, and later redraws return
-            /// early.
+            /// The view's and the outlining manager's events are unhooked and the UI reference is
+            /// dropped.
             /// </summary>
             void IDisposable.Dispose()
             {
+                _DisconnectEvents();
                 _scrollMapUI = null;
             }
 
