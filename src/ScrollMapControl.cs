@@ -119,9 +119,12 @@ namespace SyvoRix.VS10X.ScrollMap
 		/// <summary>Show the Scroll Map Options</summary>
 		public void ShowOptions()
 		{
-			var fInfo = new FInfo();
-			// ShowDialog is modal and blocks the caller until the options form is closed.
-			fInfo.ShowDialog();
+			using (var fInfo = new FInfo())
+			{
+				// ShowDialog is modal and blocks the caller until the options form is closed; closing
+				// only hides it, so it is disposed here.
+				fInfo.ShowDialog();
+			}
 		}
 		#endregion
 	}

@@ -493,9 +493,12 @@ namespace SyvoRix.VS10X.ScrollMap
                 }
 
                 // The width of 7 matches MarginSize, and both the UI and its host must change or
-                // the markers stay hidden.
-                _scrollMapUI.Width = 7;
-                _scrollMapUI.host.Width = 7;
+                // the markers stay hidden. After Dispose there is no UI to widen.
+                if (_scrollMapUI != null)
+                {
+                    _scrollMapUI.Width = 7;
+                    _scrollMapUI.host.Width = 7;
+                }
                 _Redraw();
             }
             /// <summary>

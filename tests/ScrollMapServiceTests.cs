@@ -49,6 +49,7 @@ namespace SyvoRix.VS10X.ScrollMap.Tests
 		{
 			string title = null, text = null;
 			System.Drawing.Image picture = null;
+			FInfo shown = null;
 			var timer = new Timer { Interval = 100 };
 			timer.Tick += (sender, e) =>
 			{
@@ -58,6 +59,7 @@ namespace SyvoRix.VS10X.ScrollMap.Tests
 					return;
 				}
 				timer.Stop();
+				shown = dialog;
 				title = dialog.Text;
 				text = dialog.Controls["lbllabel1"].Text;
 				picture = ((PictureBox)dialog.Controls.Find("pictureBox1", true).Single()).Image;
@@ -70,6 +72,8 @@ namespace SyvoRix.VS10X.ScrollMap.Tests
 			Assert.Equal("VS10x Scroll Map", title);
 			Assert.StartsWith("The scroll map marks find results", text);
 			Assert.Equal(new System.Drawing.Size(478, 122), picture.Size);
+			// A closed modal dialog is only hidden; ShowOptions must release it
+			Assert.True(shown.IsDisposed);
 		}
 	}
 }
