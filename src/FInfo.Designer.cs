@@ -27,24 +27,24 @@ namespace SyvoRix.VS10X.ScrollMap
 		//Do not modify it using the code editor.
 		private void InitializeComponent() {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FInfo));
-            this.grpgroupBox2 = new System.Windows.Forms.GroupBox();
+            this.grpPicture = new System.Windows.Forms.GroupBox();
             this.pictureBox1 = new System.Windows.Forms.PictureBox();
             this.btnCancel = new System.Windows.Forms.Button();
-            this.lbllabel1 = new System.Windows.Forms.Label();
-            this.grpgroupBox1 = new System.Windows.Forms.GroupBox();
-            this.grpgroupBox2.SuspendLayout();
+            this.lblInfo = new System.Windows.Forms.Label();
+            this.grpSeparator = new System.Windows.Forms.GroupBox();
+            this.grpPicture.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).BeginInit();
             this.SuspendLayout();
             // 
-            // grpgroupBox2
+            // grpPicture
             // 
-            this.grpgroupBox2.BackColor = System.Drawing.SystemColors.Control;
-            this.grpgroupBox2.Controls.Add(this.pictureBox1);
-            this.grpgroupBox2.Location = new System.Drawing.Point(8, 3);
-            this.grpgroupBox2.Name = "grpgroupBox2";
-            this.grpgroupBox2.Size = new System.Drawing.Size(484, 135);
-            this.grpgroupBox2.TabIndex = 18;
-            this.grpgroupBox2.TabStop = false;
+            this.grpPicture.BackColor = System.Drawing.SystemColors.Control;
+            this.grpPicture.Controls.Add(this.pictureBox1);
+            this.grpPicture.Location = new System.Drawing.Point(8, 3);
+            this.grpPicture.Name = "grpPicture";
+            this.grpPicture.Size = new System.Drawing.Size(484, 135);
+            this.grpPicture.TabIndex = 18;
+            this.grpPicture.TabStop = false;
             // 
             // pictureBox1
             // 
@@ -65,22 +65,22 @@ namespace SyvoRix.VS10X.ScrollMap
             this.btnCancel.Text = "Close";
             this.btnCancel.UseVisualStyleBackColor = true;
             // 
-            // lbllabel1
+            // lblInfo
             // 
-            this.lbllabel1.Location = new System.Drawing.Point(5, 144);
-            this.lbllabel1.Name = "lbllabel1";
-            this.lbllabel1.Size = new System.Drawing.Size(487, 46);
-            this.lbllabel1.TabIndex = 19;
-            this.lbllabel1.Text = resources.GetString("lbllabel1.Text");
-            this.lbllabel1.UseMnemonic = false;
+            this.lblInfo.Location = new System.Drawing.Point(5, 144);
+            this.lblInfo.Name = "lblInfo";
+            this.lblInfo.Size = new System.Drawing.Size(487, 46);
+            this.lblInfo.TabIndex = 19;
+            this.lblInfo.Text = resources.GetString("lblInfo.Text");
+            this.lblInfo.UseMnemonic = false;
             // 
-            // grpgroupBox1
+            // grpSeparator
             // 
-            this.grpgroupBox1.Location = new System.Drawing.Point(-85, 191);
-            this.grpgroupBox1.Name = "grpgroupBox1";
-            this.grpgroupBox1.Size = new System.Drawing.Size(636, 4);
-            this.grpgroupBox1.TabIndex = 15;
-            this.grpgroupBox1.TabStop = false;
+            this.grpSeparator.Location = new System.Drawing.Point(-85, 191);
+            this.grpSeparator.Name = "grpSeparator";
+            this.grpSeparator.Size = new System.Drawing.Size(636, 4);
+            this.grpSeparator.TabIndex = 15;
+            this.grpSeparator.TabStop = false;
             // 
             // FInfo
             // 
@@ -89,9 +89,9 @@ namespace SyvoRix.VS10X.ScrollMap
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
             this.CancelButton = this.btnCancel;
             this.ClientSize = new System.Drawing.Size(498, 232);
-            this.Controls.Add(this.lbllabel1);
-            this.Controls.Add(this.grpgroupBox2);
-            this.Controls.Add(this.grpgroupBox1);
+            this.Controls.Add(this.lblInfo);
+            this.Controls.Add(this.grpPicture);
+            this.Controls.Add(this.grpSeparator);
             this.Controls.Add(this.btnCancel);
             this.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
@@ -100,17 +100,17 @@ namespace SyvoRix.VS10X.ScrollMap
             this.Name = "FInfo";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "VS10x Scroll Map";
-            this.grpgroupBox2.ResumeLayout(false);
+            this.grpPicture.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).EndInit();
             this.ResumeLayout(false);
 
 		}
 		
-		private GroupBox grpgroupBox2;
+		private GroupBox grpPicture;
 		private PictureBox pictureBox1;
 		private Button btnCancel;
-		private Label lbllabel1;
-		private GroupBox grpgroupBox1;
+		private Label lblInfo;
+		private GroupBox grpSeparator;
 		
 		
 	}

@@ -61,7 +61,7 @@ namespace SyvoRix.VS10X.ScrollMap.Tests
 				timer.Stop();
 				shown = dialog;
 				title = dialog.Text;
-				text = dialog.Controls["lbllabel1"].Text;
+				text = dialog.Controls["lblInfo"].Text;
 				picture = ((PictureBox)dialog.Controls.Find("pictureBox1", true).Single()).Image;
 				dialog.Close();
 			};
