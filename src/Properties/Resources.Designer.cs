@@ -21,8 +21,7 @@ namespace SyvoRix.VS10X.ScrollMap.Properties
 			{
 				if (object.ReferenceEquals(resourceMan, null))
 				{
-					System.Resources.ResourceManager tempenum_resourceMan = new System.Resources.ResourceManager("SyvoRix.VS10X.ScrollMap.Properties.Resources", typeof(Resources).Assembly);
-					resourceMan = tempenum_resourceMan;
+					resourceMan = new System.Resources.ResourceManager("SyvoRix.VS10X.ScrollMap.Properties.Resources", typeof(Resources).Assembly);
 				}
 				return resourceMan;
 			}
