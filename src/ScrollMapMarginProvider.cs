@@ -30,19 +30,19 @@ namespace SyvoRix.VS10X.ScrollMap
 
         IWpfTextViewMargin IWpfTextViewMarginProvider.CreateMargin(IWpfTextViewHost wpfTextViewHost, IWpfTextViewMargin marginContainer)
         {
-            string CT;
+            string contentType;
             DteAdapter dteAdapter;
             try
             {
-                // If the content type cannot be read, CT stays empty, is not in the list, and the
-                // view gets no margin.
-                CT = string.Empty;
-                try { CT = wpfTextViewHost.TextView.TextBuffer.ContentType.TypeName; }
+                // If the content type cannot be read, contentType stays empty, is not in the list,
+                // and the view gets no margin.
+                contentType = string.Empty;
+                try { contentType = wpfTextViewHost.TextView.TextBuffer.ContentType.TypeName; }
                 catch { }
 
-                if (!_supportedLanguages.Contains(CT))
+                if (!_supportedLanguages.Contains(contentType))
                 {
-                    Xout.LogInf("Language '{0}' not supported by ScrollMap", CT);
+                    Xout.LogInf("Language '{0}' not supported by ScrollMap", contentType);
                     return null;
                 }
                 // The DTE is fetched once per provider and cached. While it stays null, each new
@@ -260,20 +260,20 @@ namespace SyvoRix.VS10X.ScrollMap
             bool _Redraw_PrepareNscc(List<ITrackingSpan> spanList, ref NormalizedSnapshotSpanCollection nssc)
             {
                 ITextSnapshot snapshot;
-                NormalizedSnapshotSpanCollection spansToRemove;
+                NormalizedSnapshotSpanCollection pendingSpans;
             
                 snapshot = _textBuffer.CurrentSnapshot;
                 if (spanList == null || nssc == null)
                 {
                     return false;
                 }
-                spansToRemove = null;
+                pendingSpans = null;
                 List<Span> ls = new List<Span>();
                 foreach (ITrackingSpan span in spanList)
                 {
                     ls.Add(span.GetSpan(snapshot));
                 }
-                try { spansToRemove = new NormalizedSnapshotSpanCollection(snapshot, ls); }
+                try { pendingSpans = new NormalizedSnapshotSpanCollection(snapshot, ls); }
                 catch { }
 
                 // Union needs both collections on the same snapshot, so the merged spans from
@@ -281,11 +281,11 @@ namespace SyvoRix.VS10X.ScrollMap
                 try { nssc = new NormalizedSnapshotSpanCollection(nssc.Select(span=>span.TranslateTo(snapshot, SpanTrackingMode.EdgeExclusive))); }
                 catch { return false; }
 
-                if (spansToRemove != null)
+                if (pendingSpans != null)
                 {
                     // Overlapping or touching spans merge, for example [10,15) and [12,20) become
                     // one span [10,20), so they draw as one marker.
-                    try { nssc = NormalizedSnapshotSpanCollection.Union(nssc, spansToRemove); }
+                    try { nssc = NormalizedSnapshotSpanCollection.Union(nssc, pendingSpans); }
                     catch { return false; }
                     // The pending list is emptied only after a successful union, so no span is
                     // lost if the merge fails. If the pending collection could not be built, the

@@ -64,10 +64,10 @@ namespace SyvoRix.VS10X.ScrollMap
 		{
 			// The delegate is copied to a local first, so a handler removed on another thread
 			// between the null check and the call cannot cause a null call.
-			var handle = ScrollMapItemClick;
-			if (handle != null)
+			var handler = ScrollMapItemClick;
+			if (handler != null)
 			{
-				handle(this, new ScrollMapItemClickEventArgs(trackingSpan));
+				handler(this, new ScrollMapItemClickEventArgs(trackingSpan));
 			}
 		}
 
