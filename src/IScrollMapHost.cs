@@ -16,7 +16,7 @@ namespace SyvoRix.VS10X.ScrollMap
 		/// <param name="kind">The kind of item (Extended Find 1 or 2, etc)</param>
 		void AddItem(Int32 start, Int32 length, ScrollMapKind kind);
 
-		/// <summary>Clear all items of teh indicated kind from the scroll map</summary>
+		/// <summary>Clear all items of the indicated kind from the scroll map</summary>
 		/// <param name="kind">The kind of item (Extended Find 1 or 2, etc)</param>
 		void Clear(ScrollMapKind kind);
 
@@ -67,7 +67,7 @@ namespace SyvoRix.VS10X.ScrollMap
 		/// <param name="kind">The kind of item (Extended Find 1 or 2, etc)</param>
 		void AddItem(IVsTextView vstextView, Int32 start, Int32 length, ScrollMapKind kind);
 
-		/// <summary>Clear all items of teh indicated kind from the scroll map</summary>
+		/// <summary>Clear all items of the indicated kind from the scroll map</summary>
 		/// <param name="vstextView">The window frame text view</param>
 		/// <param name="kind">The kind of item (Extended Find 1 or 2, etc)</param>
 		void Clear(IVsTextView vstextView, ScrollMapKind kind);

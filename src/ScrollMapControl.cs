@@ -103,7 +103,7 @@ namespace SyvoRix.VS10X.ScrollMap
 			scrollMapAccessor.AddItem(start, length, kind);
 		}
 
-		/// <summary>Clear all items of teh indicated kind from the scroll map</summary>
+		/// <summary>Clear all items of the indicated kind from the scroll map</summary>
 		/// <param name="vstextView">The window frame text view</param>
 		/// <param name="kind">The kind of item (Extended Find 1 or 2, etc)</param>
 		public void Clear(Microsoft.VisualStudio.TextManager.Interop.IVsTextView vstextView, ScrollMapKind kind)
